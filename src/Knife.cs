@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Knife : MonoBehaviour
+{
+    private AudioSource ss;
+
+    public float horizontalSpeed = 3;
+
+    bool isSplay;
+
+    // Use this for initialization
+    void Start()
+    {
+        ss = GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.Translate(horizontalSpeed * Time.deltaTime, 0, 0);
+        // The sound plays once, when the knife first passes x = -2.
+        if (!isSplay) {
+            if (transform.position.x > -2f)
+            {
+                ss.Play();
+                isSplay = true;
+            }
+        }
+        // Removed 0.5 beyond the right edge.
+        if (transform.position.x > PublicData.rightEdge + 0.5f)
+        {
+            Destroy(this.gameObject);
+        }
+
+    }
+}
