@@ -11,7 +11,7 @@ public class JumpBall : MonoBehaviour
 
     public float horizontalSpeed = 2;
 
-    private AudioSource ss;
+    private AudioSource sound;
 
     private int jumpCount = 4;
 
@@ -20,7 +20,7 @@ public class JumpBall : MonoBehaviour
     {
         // Random.Range with ints excludes the maximum, so the starting height is 0.80 to 1.59.
         jumpHeight = Random.Range(80, 160 )/ 100f;
-        ss = GetComponent<AudioSource>();
+        sound = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -46,7 +46,7 @@ public class JumpBall : MonoBehaviour
         }
         else if (jumpCount > 0 && verticalSpeed < 0)
         {
-            ss.Play();
+            sound.Play();
             jumpHeight = jumpHeight * 0.7f;
             verticalSpeed = CalculateJumpVerticalSpeed(jumpHeight);
             jumpCount--;

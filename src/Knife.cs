@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Knife : MonoBehaviour
 {
-    private AudioSource ss;
+    private AudioSource sound;
 
     public float horizontalSpeed = 3;
 
@@ -11,7 +11,7 @@ public class Knife : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        ss = GetComponent<AudioSource>();
+        sound = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class Knife : MonoBehaviour
         if (!isSplay) {
             if (transform.position.x > -2f)
             {
-                ss.Play();
+                sound.Play();
                 isSplay = true;
             }
         }
