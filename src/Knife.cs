@@ -6,7 +6,7 @@ public class Knife : MonoBehaviour
 
     public float horizontalSpeed = 3;
 
-    bool isSplay;
+    bool isPlayed;
 
     // Use this for initialization
     void Start()
@@ -19,11 +19,11 @@ public class Knife : MonoBehaviour
     {
         transform.Translate(horizontalSpeed * Time.deltaTime, 0, 0);
         // The sound plays once, when the knife first passes x = -2.
-        if (!isSplay) {
+        if (!isPlayed) {
             if (transform.position.x > -2f)
             {
                 sound.Play();
-                isSplay = true;
+                isPlayed = true;
             }
         }
         // Removed 0.5 beyond the right edge.
